@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CameraTriggerInfo : MonoBehaviour {
+    public int index=3;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CubeRwst : MonoBehaviour {
+
+    void OnTriggerEnter(Collider other)
+    {
+        Debug.Log(other.gameObject.name);
+    }
+}

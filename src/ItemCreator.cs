@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ItemCreator : MonoBehaviour {
+    public GameObject[] itemList;
+	// Use this for initialization
+    void Start()
+    {
+        // Spawns one random entry of itemList here, then removes the spawner. itemList must be
+        // non-empty.
+        GameObject go = (GameObject)Instantiate(itemList[Random.Range(0, itemList.Length)], transform.position, transform.rotation);
+        Destroy(gameObject);
+    }
+	
+}

@@ -1,0 +1,42 @@
+namespace NodeCanvas.Tasks.MasterAudioIntegration {
+
+	using DarkTonic.MasterAudio;
+	using NodeCanvas.Framework;
+	using ParadoxNotion.Design;
+	
+	[Category("MasterAudio/Playlist")]
+	[Icon("MasterAudio")]
+	public class PausePlaylist : ActionTask {
+
+		public bool allPlaylists;
+		public BBParameter<PlaylistController> playlistController;
+
+		protected override string info {
+			get { return string.Format("Pause Playlist {0}", allPlaylists ? "All" : playlistController.ToString()); }
+		}
+
+		/// <summary>
+		/// Initialization fails unless allPlaylists is checked or a controller is assigned, since
+		/// the single branch reads its name.
+		/// </summary>
+		protected override string OnInit() {
+			if (!allPlaylists && playlistController.isNull) {
+				return "Either check all AllPlaylists or specify a playlistController";
+			}
+			return null;
+		}
+
+		protected override void OnExecute() {
+			// With allPlaylists set, every live PlaylistController instance is paused by its
+			// object name.
+			if (allPlaylists) {
+				foreach (var p in PlaylistController.Instances) {
+					MasterAudio.PausePlaylist(p.name);
+				}
+			} else {
+				MasterAudio.PausePlaylist(playlistController.value.name);
+			}
+			EndAction();
+		}
+	}
+}
