@@ -51,8 +51,7 @@ public class Cover : MonoBehaviour{
 	}
 	public void OnSetting()
 	{	
-		// Tracks open state locally, so the close button path leaves isSettingOpen true and the
-		// next OnSetting press hides instead of shows.
+		// Tracks open state locally; the close button clears it too.
 		if(!isSettingOpen)
 		{
 			isSettingOpen=true;
@@ -65,6 +64,7 @@ public class Cover : MonoBehaviour{
 	}
 	public void OnCloseSetting()
 	{
+		isSettingOpen=false;
 		UITween.HideTween("Setting");
 	}
 

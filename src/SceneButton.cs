@@ -60,7 +60,7 @@ public class SceneButton : SDKComponent
 
     public void Show()
     {
-        
+        NotificationCenter.DefaultCenter.PostNotification(this, "FreashInfo");
         if (data.isunlcok == true)
         {
             view.color = Color.white;

@@ -79,14 +79,14 @@ public class SceneSelect : MonoBehaviour
     }
     void Update()
     {
-        // The next button shows only for a locked scene. This runs every frame.
+        // The next button shows only for an unlocked scene. This runs every frame.
         if (sceneCreator.GetNowPage().GetComponent<SceneButton>().data.isunlcok == true)
         {
-            nextButton.SetActive(false);
+            nextButton.SetActive(true);
         }
         else
         {
-            nextButton.SetActive(true);
+            nextButton.SetActive(false);
         }
     }
 
