@@ -1,0 +1,2 @@
+public class SelectType1 : PageSelect {
+}
