@@ -41,7 +41,7 @@ class Program
         Console.WriteLine("Sound: " + (shown.sound.isOn ? "on" : "off") + ", music: " + (shown.music.isOn ? "on" : "off"));
         foreach (UITween panel in UnityEngine.Object.FindObjectsOfType<UITween>())
             Console.WriteLine("Panel " + panel.name + ": " + (panel.transform.localScale.x > 0.5f ? "shown" : "hidden"));
-        GDEUserDataData user = Main.Sington().GetUserData();
+        GDEUserDataData user = global::Main.Sington().GetUserData();
         Console.WriteLine("Coins: " + user.money + ", map: " + user.nowScene);
     }
 
