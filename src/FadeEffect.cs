@@ -19,15 +19,18 @@ public class FadeEffect {
 			black=go.AddComponent<Image>();
 			black.color=new Color(0,0,0,0);
 		}
-		DOVirtual.DelayedCall(delay,()=>black.DOFade(1,time/2),false);
-		DOVirtual.DelayedCall(delay+time/2,()=>
+		DOVirtual.DelayedCall(delay,()=>
 		{
-			// A scene load since the start may have taken the target away.
-			if(target)
+			black.DOFade(1,time/2);
+			DOVirtual.DelayedCall(time/2,()=>
 			{
-				target.SendMessage(message);
-			}
-			black.DOFade(0,time/2);
+				// A scene load since the start may have taken the target away.
+				if(target)
+				{
+					target.SendMessage(message);
+				}
+				black.DOFade(0,time/2);
+			},false);
 		},false);
 	}
 }
