@@ -4,13 +4,11 @@ using UnityEngine;
 
 namespace DarkTonic.MasterAudio {
 
-	public class MasterAudioGroup : MonoBehaviour {
+	public class MasterAudioGroup : Fader {
 
 		public List<Variation> variations = new List<Variation>();
-		public float volume = 1f;
 		public bool isMuted, isSoloed, isPaused;
 		public List<Voice> voices = new List<Voice>();
-		float fadeFrom, fadeTo, fadeTime, fadeLeft;
 
 		internal void Play(string variationName, Transform source, bool attached, float volume, float? pitch, float delay) {
 			var v = variationName == null && variations.Count > 0 ? variations[Random.Range(0, variations.Count)] : variations.Find(x => x.name == variationName);
@@ -21,6 +19,19 @@ namespace DarkTonic.MasterAudio {
 			voices.Add(new Voice { variation = v.name, pitch = pitch ?? v.pitch, volume = volume, delay = delay, transform = source, attached = attached });
 		}
 
+		void Update() {
+			StepFade();
+			if (!isPaused) {
+				foreach (var v in voices) v.delay = Mathf.Max(0f, v.delay - Time.deltaTime);
+			}
+		}
+	}
+
+	// A volume that a fade moves over its time.
+	public abstract class Fader : MonoBehaviour {
+		public float volume = 1f;
+		float fadeFrom, fadeTo, fadeTime, fadeLeft;
+
 		internal void Fade(float to, float time) {
 			fadeFrom = volume;
 			fadeTo = to;
@@ -28,13 +39,10 @@ namespace DarkTonic.MasterAudio {
 			if (time <= 0) volume = to;
 		}
 
-		void Update() {
+		protected void StepFade() {
 			if (fadeLeft > 0) {
 				fadeLeft -= Time.deltaTime;
 				volume = Mathf.Lerp(fadeTo, fadeFrom, fadeLeft / fadeTime);
-			}
-			if (!isPaused) {
-				foreach (var v in voices) v.delay = Mathf.Max(0f, v.delay - Time.deltaTime);
 			}
 		}
 	}

@@ -4,14 +4,12 @@ using UnityEngine;
 
 namespace DarkTonic.MasterAudio {
 
-	public class PlaylistController : MonoBehaviour {
+	public class PlaylistController : Fader {
 
 		public string playlistName;
 		public List<string> clips = new List<string>();
 		public string currentClip;
-		public float volume = 1f;
 		public bool isMuted, isPaused;
-		float fadeFrom, fadeTo, fadeTime, fadeLeft;
 
 		public static List<PlaylistController> Instances {
 			get { return new List<PlaylistController>(FindObjectsOfType<PlaylistController>()); }
@@ -22,18 +20,8 @@ namespace DarkTonic.MasterAudio {
 			isPaused = false;
 		}
 
-		internal void Fade(float to, float time) {
-			fadeFrom = volume;
-			fadeTo = to;
-			fadeTime = fadeLeft = time;
-			if (time <= 0) volume = to;
-		}
-
 		void Update() {
-			if (fadeLeft > 0) {
-				fadeLeft -= Time.deltaTime;
-				volume = Mathf.Lerp(fadeTo, fadeFrom, fadeLeft / fadeTime);
-			}
+			StepFade();
 		}
 	}
 }
