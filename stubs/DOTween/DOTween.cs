@@ -180,18 +180,9 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
-        static Vector3 Lerp(Vector3 a, Vector3 b, float e) { return a + (b - a) * e; }
-
-        static float Lerp(float a, float b, float e) { return a + (b - a) * e; }
-
-        static Color Lerp(Color a, Color b, float e)
-        {
-            return new Color(Lerp(a.r, b.r, e), Lerp(a.g, b.g, e), Lerp(a.b, b.b, e), Lerp(a.a, b.a, e));
-        }
-
         public static Tweener DOMove(this Transform t, Vector3 endValue, float duration)
         {
-            return Tweener.To(t, duration, () => t.position, v => t.position = v, endValue, Lerp);
+            return Tweener.To(t, duration, () => t.position, v => t.position = v, endValue, Vector3.LerpUnclamped);
         }
 
         // Each angle turns the short way round to its end value.
@@ -209,7 +200,7 @@ namespace DG.Tweening
 
         public static Tweener DOScale(this Transform t, Vector3 endValue, float duration)
         {
-            return Tweener.To(t, duration, () => t.localScale, v => t.localScale = v, endValue, Lerp);
+            return Tweener.To(t, duration, () => t.localScale, v => t.localScale = v, endValue, Vector3.LerpUnclamped);
         }
 
         // Jumps vibrato times a second, each jump roughly opposite the last (turned by up to randomness
@@ -235,17 +226,17 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this Graphic g, float endValue, float duration)
         {
-            return Tweener.To(g, duration, () => g.color.a, a => g.color = new Color(g.color.r, g.color.g, g.color.b, a), endValue, Lerp);
+            return Tweener.To(g, duration, () => g.color.a, a => g.color = new Color(g.color.r, g.color.g, g.color.b, a), endValue, Mathf.LerpUnclamped);
         }
 
         public static Tweener DOColor(this Light l, Color endValue, float duration)
         {
-            return Tweener.To(l, duration, () => l.color, c => l.color = c, endValue, Lerp);
+            return Tweener.To(l, duration, () => l.color, c => l.color = c, endValue, Color.Lerp);
         }
 
         public static Tweener DOColor(this Material m, Color endValue, float duration)
         {
-            return Tweener.To(m, duration, () => m.color, c => m.color = c, endValue, Lerp);
+            return Tweener.To(m, duration, () => m.color, c => m.color = c, endValue, Color.Lerp);
         }
 
         public static int DOKill(this UnityEngine.Object target)
