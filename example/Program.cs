@@ -24,7 +24,7 @@ class Program
             cover.music = Panel("Music", root).AddComponent<Toggle>();
             cover.sound.onValueChanged.AddListener(cover.OnSound);
             cover.music.onValueChanged.AddListener(cover.OnMusic);
-            Panel("Cover", root).AddComponent<UITween>();
+            Panel("Cover", root).AddComponent<UITween>().transform.localScale = Vector3.zero;
             Panel("Setting", root).AddComponent<UITween>().transform.localScale = Vector3.zero;
             root.SetActive(true);
         });

@@ -47,8 +47,8 @@ public class MovePlane : MonoBehaviour
         if (target != null)
         {
             // Moves the root rather than the tagged collider so the whole car hierarchy moves
-            // together.
-            target.transform.root.Translate(moveVecSpeed * Time.deltaTime);
+            // together, by the platform's world velocity whatever way the car faces.
+            target.transform.root.position += moveVecSpeed * Time.deltaTime;
         }
     }
 

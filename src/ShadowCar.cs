@@ -32,12 +32,11 @@ public class ShadowCar : MonoBehaviour
     {
         jicount++;
         // 25 steps at 0.02 s is 0.5 s, matching the speed divisor; a different fixed timestep
-        // breaks that sync.
-        if (jicount == 25)
+        // breaks that sync. At the last recorded point it stops advancing and the ghost stays there.
+        if (jicount == 25 && nowIndex < positions.Count - 1)
         {
             jicount = 0;
             oldTarget = positions[nowIndex];
-            // No wrap or bounds check here, so playback must end before the list runs out.
             nowIndex++;
             
             nowTarget = positions[nowIndex];

@@ -12,14 +12,15 @@ public class Shop : MonoBehaviour
 
     public void Back()
     {
-        // Garage is reloaded through the loading scene. The StartChange call below also runs in
-        // this case.
+        // Garage is reloaded through the loading scene; any other screen fades back.
         if (ChangeScene.lastSceneName == "Garage")
         {
             Loading.LoadScene(ChangeScene.lastSceneName, "Loading");
         }
-
-        ChangeScene.StartChange(ChangeScene.lastSceneName, 2);
+        else
+        {
+            ChangeScene.StartChange(ChangeScene.lastSceneName, 2);
+        }
     }
 
 

@@ -84,6 +84,7 @@ public class DressingTests : World
 		plane.points = new[] { At(1), At(0) };
 		plane.speed = 2;
 		var bus = Make("Bus").transform;
+		bus.eulerAngles = V(0, 90);
 		Box("Body", V(0), false, bus.gameObject).tag = "Player";
 		Engine.Run(0.96f);
 		Assert.True(plane.transform.position == V(0));
@@ -223,6 +224,8 @@ public class DressingTests : World
 		Engine.Run(0.98f);
 		Assert.False(legs.gameObject.activeSelf);
 		Assert.Equal(3, shadow.transform.position.x, 0.1);
+		Engine.Run(1.5f);
+		Assert.True(shadow.transform.position == V(6) && !Logged("Exception"));
 	}
 
 	[Fact]

@@ -216,6 +216,8 @@ public class MenuTests : World
         Engine.AddScene("Loading", () => Add<Loading>("L"));
         ChangeScene.lastSceneName = "Garage";
         Add<Shop>("Shop").Back(); Loads("Loading"); Loads("Garage");
+        Engine.Run(1);
+        Assert.True(GameObject.Find("FadeEffect") == null && ChangeScene.lastSceneName == "Garage");
     }
 
     static int Esc()
