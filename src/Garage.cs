@@ -303,6 +303,7 @@ public class Garage : SDKComponent {
 	{
 		UITween.ShowTween("PaintBanner");
 		UITween.HideTween("WheelBanner");
+		UITween.HideTween("BoardBanner");
 		GameObject.Find("PaintText").transform.localScale=Vector3.one;
 		GameObject.Find("WheelText").transform.localScale=Vector3.zero;
 	}
@@ -310,6 +311,7 @@ public class Garage : SDKComponent {
 	{
 		UITween.HideTween("PaintBanner");
 		UITween.ShowTween("WheelBanner");
+		UITween.HideTween("BoardBanner");
 		GameObject.Find("WheelText").transform.localScale=Vector3.one;
 		GameObject.Find("PaintText").transform.localScale=Vector3.zero;
 	}

@@ -16,7 +16,7 @@ public class GoUpTriger : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(Input.GetKeyDown(KeyCode.V))
+		if(havePeople && Input.GetKeyDown(KeyCode.V))
 		{
 			// The fade calls DoRide or DoUnRide by name on this object, so those names must stay
 			// as they are.

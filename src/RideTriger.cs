@@ -3,8 +3,8 @@ using System.Collections;
 using DarkTonic.MasterAudio;
 
 /// <summary>
-/// The V key mounts the car and C dismounts it. Each key fades the screen and then posts RideCar or
-/// UnRideCar, with this trigger passed under the key "RideCar".
+/// The V key mounts the car while someone is in the trigger, and C dismounts it. Each key fades the
+/// screen and then posts RideCar or UnRideCar, with this trigger passed under the key "RideCar".
 /// </summary>
 public class RideTriger : MonoBehaviour {
 
@@ -19,7 +19,7 @@ public class RideTriger : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (Input.GetKeyDown(KeyCode.V))
+        if (havePeople && Input.GetKeyDown(KeyCode.V))
         {
             // DoRide runs by name from the fade callback, so renaming it stops mounting from
             // working.

@@ -88,9 +88,8 @@ public class RoadMapCreator : MonoBehaviour
         mediumCountSave = mediumCount;
         hardCountSave = hardCount;
         int safe = 1000;
-        // Loops until some difficulty count goes below zero. Counts only fall to zero, so in
-        // practice this ends at the 1000-try cap.
-        while (easyCountSave >= 0 && mediumCountSave >= 0 && hardCountSave >= 0)
+        // Loops until every difficulty quota is used up, or at the 1000-try cap.
+        while (easyCountSave > 0 || mediumCountSave > 0 || hardCountSave > 0)
         {
             CreatOne();
             safe--;

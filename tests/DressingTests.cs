@@ -63,9 +63,15 @@ public class DressingTests : World
 	{
 		var ear = Add<Ear>("Ear");
 		VehicleController a = Add<VehicleController>("A"), b = Add<VehicleController>("B");
-		Add<RideTriger>("Ride").car = a.gameObject;
-		Add<GoUpTriger>("Up").car = b.gameObject;
-		Add<RideTriger>("Bare").car = Make("Cart");
+		With<RideTriger>(Box("Ride", V(0), true)).car = a.gameObject;
+		With<GoUpTriger>(Box("Up", V(3), true)).car = b.gameObject;
+		With<RideTriger>(Box("Bare", V(6), true)).car = Make("Cart");
+		Input.PressKey(KeyCode.V);
+		Engine.Run(0.6f);
+		Assert.False(a.isCanUse || b.isCanUse);
+		Box("Man", V(0), false);
+		Box("Man", V(3), false);
+		Engine.Frame();
 		Input.PressKey(KeyCode.V);
 		Engine.Run(0.4f);
 		Assert.True(GameObject.Find("FadeEffect").GetComponent<Image>().color.a > 0.5f && !a.isCanUse && !b.isCanUse);
