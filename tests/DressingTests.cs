@@ -1,4 +1,4 @@
-// Jobs 26-31: fire, riding, the moving platform, tips, scene dressing and moving things.
+// Fire, riding, the moving platform, tips, scene dressing and moving things.
 using System.Collections.Generic;
 using DarkTonic.MasterAudio;
 using UnityEngine;

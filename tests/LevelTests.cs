@@ -1,4 +1,4 @@
-// Jobs 20-25: roads, parking, finish, stars, cargo, breakables.
+// Roads, parking, finish, stars, cargo, breakables.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
