@@ -15,7 +15,7 @@ public class Dontde : MonoBehaviour
     /// Editor menu action that deletes every object named "Tree" in the loaded scenes.
     /// </summary>
     [ContextMenu("fgfgd")]
-    void sas()
+    void DestroyAllTrees()
     { 
         // Find returns only one match each time, so the loop runs until none remain.
         while(GameObject.Find("Tree")!=null)

@@ -7,7 +7,7 @@ public class ItemCreator : MonoBehaviour {
     {
         // Spawns one random entry of itemList here, then removes the spawner. itemList must be
         // non-empty.
-        GameObject go = (GameObject)Instantiate(itemList[Random.Range(0, itemList.Length)], transform.position, transform.rotation);
+        Instantiate(itemList[Random.Range(0, itemList.Length)], transform.position, transform.rotation);
         Destroy(gameObject);
     }
 	

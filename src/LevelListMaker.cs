@@ -13,7 +13,7 @@ public class LevelListMaker : MonoBehaviour {
 	{
 		for(int i=0;i<count;i++)
 		{
-			GameObject go=Instantiate(template) as GameObject;
+			GameObject go=Instantiate(template);
 			go.transform.SetParent(this.transform,false);
 			go.SetActive(true);
 			list.Add(go);

@@ -64,10 +64,6 @@ public class ParkArea : MonoBehaviour {
                     time = completeTime;
                     succeed = true;
 
-
-                    Hashtable ht = new Hashtable();
-                    ht.Add("fuck", this.gameObject);
-
                     if (bar)
                         Destroy(bar.gameObject);
 
