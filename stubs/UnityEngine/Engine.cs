@@ -37,10 +37,10 @@ namespace UnityEngine
             Time.deltaTime = 0.02f * Time.timeScale;
             Time.time += Time.deltaTime;
             RunStarts();
-            Physics.fixedTime += Time.deltaTime;
-            while (Physics.fixedTime >= Time.fixedDeltaTime - 1e-6f)
+            Physics.pendingFixedTime += Time.deltaTime;
+            while (Physics.pendingFixedTime >= Time.fixedDeltaTime - 1e-6f)
             {
-                Physics.fixedTime -= Time.fixedDeltaTime;
+                Physics.pendingFixedTime -= Time.fixedDeltaTime;
                 Time.inFixed = true;
                 foreach (MonoBehaviour mb in Live()) Call(mb, "FixedUpdate", null);
                 Physics.Step();

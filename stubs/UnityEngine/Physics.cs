@@ -104,10 +104,10 @@ namespace UnityEngine
 
     static class Physics
     {
-        internal static float fixedTime;
+        internal static float pendingFixedTime;
         static HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 
-        internal static void Clear() { touching.Clear(); fixedTime = 0; }
+        internal static void Clear() { touching.Clear(); pendingFixedTime = 0; }
 
         internal static void Step()
         {
