@@ -82,18 +82,18 @@ public class GarageTests : World
 
     void BuildLevels()
     {
-        GameObject t = Make("Icon");
-        t.SetActive(false);
-        LevelIcon i = t.AddComponent<LevelIcon>();
-        i.levelText = Add<Text>("T", t);
-        i.lockimage = Img("L", t);
-        i.star = Img("S", t);
-        i.stars = new[] { Img("1", i.star.gameObject), Img("2", i.star.gameObject), Img("3", i.star.gameObject) };
-        i.lightStar = new Sprite();
-        i.darkStar = new Sprite();
+        GameObject template = Make("Icon");
+        template.SetActive(false);
+        LevelIcon icon = template.AddComponent<LevelIcon>();
+        icon.levelText = Add<Text>("T", template);
+        icon.lockimage = Img("L", template);
+        icon.star = Img("S", template);
+        icon.stars = new[] { Img("1", icon.star.gameObject), Img("2", icon.star.gameObject), Img("3", icon.star.gameObject) };
+        icon.lightStar = new Sprite();
+        icon.darkStar = new Sprite();
         sel = Add<LevelSelect>("LevelSelect");
         sel.maker = sel.pageSelect = Add<SelectType1>("List");
-        sel.maker.template = t;
+        sel.maker.template = template;
     }
 
     [Fact]
@@ -277,20 +277,20 @@ public class GarageTests : World
     public void LevelSelectShowsMapLevelsAndPlaysOnlyUnlockedOnes()
     {
         Go("LevelSelect");
-        LevelIcon[] l = Array.ConvertAll(sel.maker.list.ToArray(), o => o.GetComponent<LevelIcon>());
-        Assert.Equal(3, l.Length);
-        Assert.Equal("2", l[1].levelText.text);
-        Assert.Same(l[1].lightStar, l[1].stars[0].sprite);
-        Assert.False(l[1].stars[1].gameObject.activeSelf);
-        Assert.True(l[0].stars[2].gameObject.activeSelf);
-        Assert.True(l[2].islock && l[2].lockimage.enabled && !l[2].levelText.enabled);
-        Assert.Equal(0, l[2].star.transform.localScale.x);
-        l[2].OnClick();
+        LevelIcon[] icons = Array.ConvertAll(sel.maker.list.ToArray(), o => o.GetComponent<LevelIcon>());
+        Assert.Equal(3, icons.Length);
+        Assert.Equal("2", icons[1].levelText.text);
+        Assert.Same(icons[1].lightStar, icons[1].stars[0].sprite);
+        Assert.False(icons[1].stars[1].gameObject.activeSelf);
+        Assert.True(icons[0].stars[2].gameObject.activeSelf);
+        Assert.True(icons[2].islock && icons[2].lockimage.enabled && !icons[2].levelText.enabled);
+        Assert.Equal(0, icons[2].star.transform.localScale.x);
+        icons[2].OnClick();
         Engine.Frame();
         Assert.True(Logged("Menu_Click01"));
         Assert.Equal(1, User.nowlevel);
         Is("LevelSelect");
-        l[1].OnClick();
+        icons[1].OnClick();
         Assert.Equal(2, User.nowlevel);
         Assert.True(Logged("PlayLevel, Level2"));
         Engine.Frame();

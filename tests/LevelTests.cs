@@ -134,12 +134,12 @@ public class LevelTests : World
         List<string> got = Listen("ParkComplete");
         Park(out _);
         Engine.Run(.5f);
-        ParkInfo bar = Object.FindObjectOfType<ParkInfo>();
-        Assert.InRange(bar.bar.fillAmount, .4f, .5f);
+        ParkInfo info = Object.FindObjectOfType<ParkInfo>();
+        Assert.InRange(info.bar.fillAmount, .4f, .5f);
         Assert.Empty(got);
         Engine.Run(1);
         Assert.Equal(new[] { "ParkComplete" }, got);
-        Assert.False(bar);
+        Assert.False(info);
     }
 
     [Fact]
